@@ -103,6 +103,7 @@ namespace STATMGRLib
             _IStatMgrPrxEvents_Event prx = server.Events<_IStatMgrPrxEvents_Event>();
             int calls = 0;
             _IStatMgrPrxEvents_PrxSuspendEventHandler handler = () => calls++;
+            // A PrxResume handler keeps the connection point open, so neither -= below is the last.
             prx.PrxResume += () => { };
             prx.PrxSuspend += handler;
             prx.PrxSuspend += handler;
