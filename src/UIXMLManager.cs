@@ -34,12 +34,10 @@ namespace STATMGRLib
             /// </summary>
             private void Init()
             {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint pConnectionPoint = default(System.Runtime.InteropServices.ComTypes.IConnectionPoint);
             // Interface id of the event interface; it must match a connection point the container
             // exposes, or FindConnectionPoint fails.
             System.Guid MY_GUID = new System.Guid(new byte[] {50, 223, 191, 161, 210, 244, 211, 17, 145, 64, 0, 16, 90, 175, 247, 131});
-            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref MY_GUID, out pConnectionPoint);
-            m_ConnectionPoint = pConnectionPoint;
+            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref MY_GUID, out m_ConnectionPoint);
             m_aEventSinkHelpers = new System.Collections.ArrayList();
          }
             #endregion
@@ -49,7 +47,6 @@ namespace STATMGRLib
             public void add_PrxSuspend(_IStatMgrPrxEvents_PrxSuspendEventHandler handler)
             {
             _IStatMgrPrxEvents_SinkHelper helper = default(_IStatMgrPrxEvents_SinkHelper);
-            int nCookie = 0;
             bool lockTaken = false;
 
             try
@@ -65,15 +62,13 @@ namespace STATMGRLib
                     Init();
                 }
                 helper = new _IStatMgrPrxEvents_SinkHelper();
-                nCookie = 0;
                 // Advise runs before the helper is stored, so the list only ever holds helpers
                 // with a cookie. If Advise throws, nothing is recorded and the lock is still
                 // released.
-                m_ConnectionPoint.Advise(helper, out nCookie);
-
                 // Unadvise accepts only this cookie, so it has to travel with the helper until
                 // removal.
-                helper.m_dwCookie = nCookie;
+                m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
+
                 helper.m_PrxSuspendDelegate = handler;
                 m_aEventSinkHelpers.Add(helper);
             }
@@ -166,7 +161,6 @@ namespace STATMGRLib
             public void add_PrxResume(_IStatMgrPrxEvents_PrxResumeEventHandler handler)
             {
             _IStatMgrPrxEvents_SinkHelper helper = default(_IStatMgrPrxEvents_SinkHelper);
-            int nCookie = 0;
             bool lockTaken = false;
 
             try
@@ -177,12 +171,10 @@ namespace STATMGRLib
                     Init();
                 }
                 helper = new _IStatMgrPrxEvents_SinkHelper();
-                nCookie = 0;
                 // As with PrxSuspend, the helper is listed only after Advise has given it a
                 // cookie.
-                m_ConnectionPoint.Advise(helper, out nCookie);
+                m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
 
-                helper.m_dwCookie = nCookie;
                 helper.m_PrxResumeDelegate = handler;
                 m_aEventSinkHelpers.Add(helper);
             }
@@ -305,12 +297,10 @@ namespace STATMGRLib
     
             private void Init()
             {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint pConnectionPoint = default(System.Runtime.InteropServices.ComTypes.IConnectionPoint);
             // Interface id of this event interface, looked up on the same container as the other
             // providers.
             System.Guid MY_GUID = new System.Guid(new byte[] {173, 147, 30, 239, 183, 237, 211, 17, 145, 47, 0, 16, 90, 175, 247, 131});
-            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref MY_GUID, out pConnectionPoint);
-            m_ConnectionPoint = pConnectionPoint;
+            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref MY_GUID, out m_ConnectionPoint);
             m_aEventSinkHelpers = new System.Collections.ArrayList();
          }
             #endregion
@@ -320,7 +310,6 @@ namespace STATMGRLib
             public void add_Notify(_IStatMgrCfgEvents_NotifyEventHandler handler)
             {
             _IStatMgrCfgEvents_SinkHelper helper = default(_IStatMgrCfgEvents_SinkHelper);
-            int nCookie = 0;
             bool lockTaken = false;
 
             try
@@ -331,11 +320,9 @@ namespace STATMGRLib
                     Init();
                 }
                 helper = new _IStatMgrCfgEvents_SinkHelper();
-                nCookie = 0;
                 // Advise first, so a failed Advise leaves no helper without a cookie in the list.
-                m_ConnectionPoint.Advise(helper, out nCookie);
+                m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
 
-                helper.m_dwCookie = nCookie;
                 helper.m_NotifyDelegate = handler;
                 m_aEventSinkHelpers.Add(helper);
             }
@@ -415,7 +402,6 @@ namespace STATMGRLib
             public void add_ShowUserMsgDlg(_IStatMgrCfgEvents_ShowUserMsgDlgEventHandler handler)
             {
             _IStatMgrCfgEvents_SinkHelper helper = default(_IStatMgrCfgEvents_SinkHelper);
-            int nCookie = 0;
             bool lockTaken = false;
 
             try
@@ -426,10 +412,8 @@ namespace STATMGRLib
                     Init();
                 }
                 helper = new _IStatMgrCfgEvents_SinkHelper();
-                nCookie = 0;
-                m_ConnectionPoint.Advise(helper, out nCookie);
+                m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
 
-                helper.m_dwCookie = nCookie;
                 helper.m_ShowUserMsgDlgDelegate = handler;
                 m_aEventSinkHelpers.Add(helper);
             }
@@ -504,7 +488,6 @@ namespace STATMGRLib
             public void add_DlgAddComponent(_IStatMgrCfgEvents_DlgAddComponentEventHandler handler)
             {
             _IStatMgrCfgEvents_SinkHelper helper = default(_IStatMgrCfgEvents_SinkHelper);
-            int nCookie = 0;
             bool lockTaken = false;
 
             try
@@ -515,10 +498,8 @@ namespace STATMGRLib
                     Init();
                 }
                 helper = new _IStatMgrCfgEvents_SinkHelper();
-                nCookie = 0;
-                m_ConnectionPoint.Advise(helper, out nCookie);
+                m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
 
-                helper.m_dwCookie = nCookie;
                 helper.m_DlgAddComponentDelegate = handler;
                 m_aEventSinkHelpers.Add(helper);
             }
@@ -637,11 +618,9 @@ namespace STATMGRLib
     
             private void Init()
             {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint pConnectionPoint = default(System.Runtime.InteropServices.ComTypes.IConnectionPoint);
             // Interface id of this event interface; it must be one the container exposes.
             System.Guid MY_GUID = new System.Guid(new byte[] {176, 11, 153, 209, 149, 133, 212, 17, 145, 230, 0, 16, 90, 175, 247, 131});
-            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref MY_GUID, out pConnectionPoint);
-            m_ConnectionPoint = pConnectionPoint;
+            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref MY_GUID, out m_ConnectionPoint);
             m_aEventSinkHelpers = new System.Collections.ArrayList();
          }
             #endregion
@@ -651,7 +630,6 @@ namespace STATMGRLib
             public void add_AppSuspend(_IStatMgrAppEvents_AppSuspendEventHandler handler)
             {
             _IStatMgrAppEvents_SinkHelper helper = default(_IStatMgrAppEvents_SinkHelper);
-            int nCookie = 0;
             bool lockTaken = false;
 
             try
@@ -662,12 +640,10 @@ namespace STATMGRLib
                     Init();
                 }
                 helper = new _IStatMgrAppEvents_SinkHelper();
-                nCookie = 0;
                 // Advise before storing, so every listed helper owns a cookie that Unadvise can
                 // use.
-                m_ConnectionPoint.Advise(helper, out nCookie);
+                m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
 
-                helper.m_dwCookie = nCookie;
                 helper.m_AppSuspendDelegate = handler;
                 m_aEventSinkHelpers.Add(helper);
             }
@@ -747,7 +723,6 @@ namespace STATMGRLib
             public void add_AppResume(_IStatMgrAppEvents_AppResumeEventHandler handler)
             {
             _IStatMgrAppEvents_SinkHelper helper = default(_IStatMgrAppEvents_SinkHelper);
-            int nCookie = 0;
             bool lockTaken = false;
 
             try
@@ -758,10 +733,8 @@ namespace STATMGRLib
                     Init();
                 }
                 helper = new _IStatMgrAppEvents_SinkHelper();
-                nCookie = 0;
-                m_ConnectionPoint.Advise(helper, out nCookie);
+                m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
 
-                helper.m_dwCookie = nCookie;
                 helper.m_AppResumeDelegate = handler;
                 m_aEventSinkHelpers.Add(helper);
             }
@@ -835,7 +808,6 @@ namespace STATMGRLib
             public void add_AppShutdown(_IStatMgrAppEvents_AppShutdownEventHandler handler)
             {
             _IStatMgrAppEvents_SinkHelper helper = default(_IStatMgrAppEvents_SinkHelper);
-            int nCookie = 0;
             bool lockTaken = false;
 
             try
@@ -846,10 +818,8 @@ namespace STATMGRLib
                     Init();
                 }
                 helper = new _IStatMgrAppEvents_SinkHelper();
-                nCookie = 0;
-                m_ConnectionPoint.Advise(helper, out nCookie);
+                m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
 
-                helper.m_dwCookie = nCookie;
                 helper.m_AppShutdownDelegate = handler;
                 m_aEventSinkHelpers.Add(helper);
             }
